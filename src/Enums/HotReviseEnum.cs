@@ -1,0 +1,9 @@
+namespace Common.Public.Enums
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class HotReviseEnum
+    {
+    }
+}
