@@ -85,17 +85,13 @@ namespace Common.Public.Models
             }
         }
 
-        /// <summary>
-        /// The notification raises "TabItem", not "TabItemContent", so bindings to this property
-        /// are not refreshed by it.
-        /// </summary>
         public TabItem TabItemContent
         {
             get { return _tabItemContent; }
             set
             {
                 _tabItemContent = value;
-                RaisePropertyChanged("TabItem");
+                RaisePropertyChanged("TabItemContent");
             }
         }
     }
