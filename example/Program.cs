@@ -3,7 +3,6 @@ using Common.Public.Models;
 using Nova.SampleFrameWork.UI.Wpf.Controls;
 using System;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.Windows;
 
 namespace Common.Public.Example

@@ -31,16 +31,16 @@ namespace Common.Public.Tests
             {
                 Id = "1",
                 Name = "Root",
-                Level = 0,
                 SubItems = new[] { new DebugDocConfigItem { Id = "2", ParentId = "1", Name = "Child", Level = 1, No = 3 } }
             };
             var serializer = new XmlSerializer(typeof(DebugDocConfigItem));
             var writer = new StringWriter();
             serializer.Serialize(writer, doc);
+            var xml = writer.ToString();
 
-            var written = Assert.Single(XDocument.Parse(writer.ToString()).Root.Element("SubItems").Elements());
+            var written = Assert.Single(XDocument.Parse(xml).Root.Element("SubItems").Elements());
             Assert.Equal("DebugDocConfigItem", written.Name.LocalName);
-            var read = (DebugDocConfigItem)serializer.Deserialize(new StringReader(writer.ToString()));
+            var read = (DebugDocConfigItem)serializer.Deserialize(new StringReader(xml));
             var child = Assert.Single(read.SubItems);
             Assert.Equal(new object[] { "Root", "2", "1", "Child", 1, 3 }, new object[] { read.Name, child.Id, child.ParentId, child.Name, child.Level, child.No });
         }
