@@ -34,7 +34,7 @@ namespace Common.Public.Tests
                 node.Id == id ? node : node.Children?.Select(c => Find(c, id)).FirstOrDefault(c => c != null);
         }
 
-        // Categories > (Lamps > Desk lamp), Cables
+        // Categories > (Lamps > Desk lamp), Cables; Cables has no children collection at all
         private static TreeViewModel Tree() => new TreeViewModel
         {
             Id = "0",
@@ -47,7 +47,7 @@ namespace Common.Public.Tests
                     Name = "Lamps",
                     Children = new ObservableCollection<TreeViewModel> { new TreeViewModel { Id = "11", Name = "Desk lamp" } }
                 },
-                new TreeViewModel { Id = "2", Name = "Cables" }
+                new TreeViewModel { Id = "2", Name = "Cables", Children = null }
             }
         };
 
@@ -73,7 +73,7 @@ namespace Common.Public.Tests
             Assert.True(vm.Node("1").Selected);
             Assert.True(vm.Node("11").Selected);
             Assert.False(vm.Node("2").Selected);
-            Assert.Equal(new[] { "1", "11", "All" }, vm.Folders(false).Distinct().OrderBy(id => id));
+            Assert.Equal(new[] { "1", "11", "All" }, vm.Folders(false).OrderBy(id => id));
         }
 
         [Fact]
@@ -108,7 +108,7 @@ namespace Common.Public.Tests
             vm.All.SetCheckWithoutTrigger(true);
             Assert.True(vm.AllSelected());
             Assert.Equal(new[] { "2", "All" }, vm.Folders(false));
-            Assert.Equal(new[] { "1", "11", "2", "All" }, vm.Folders(true).Distinct().OrderBy(id => id));
+            Assert.Equal(new[] { "1", "11", "2", "All" }, vm.Folders(true).OrderBy(id => id));
         }
     }
 }

@@ -53,21 +53,14 @@ namespace Common.Public.Extensions
         /// <returns></returns>
         public static T GetVisualChild<T>(this DependencyObject parent, Func<T, bool> predicate) where T : DependencyObject
         {
-            // Depth-first search; a child of type T that fails the predicate is not descended
-            // into, so matches nested under it are never found.
+            // Depth-first search; a child of type T that fails the predicate is searched below.
             int nChild = VisualTreeHelper.GetChildrenCount(parent);
             for (var i = 0; i < nChild; i++)
             {
                 var child = VisualTreeHelper.GetChild(parent, i);
-                if (child is T childType)
-                {
-                    if (predicate(childType)) return childType;
-                }
-                else
-                {
-                    T returnChild = child.GetVisualChild(predicate);
-                    if (returnChild != null) return returnChild;
-                }
+                if (child is T childType && predicate(childType)) return childType;
+                T returnChild = child.GetVisualChild(predicate);
+                if (returnChild != null) return returnChild;
             }
 
             return null;
@@ -115,15 +108,14 @@ namespace Common.Public.Extensions
         public static T FindElementByGridXY<T>(this Grid grid, int x, int y) where T : UIElement
         {
             // Returns the first child placed at exactly that column and row; a spanned element is
-            // only found at its starting cell. A child of another type at that cell makes the cast
-            // throw InvalidCastException, which this catch does not handle.
+            // only found at its starting cell. A child of another type at that cell gives null.
             try
             {
                 foreach (UIElement gridElement in grid.Children)
                 {
                     var eleX = Grid.GetColumn(gridElement);
                     var eleY = Grid.GetRow(gridElement);
-                    if (eleX == x && eleY == y) return (T)gridElement;
+                    if (eleX == x && eleY == y) return gridElement as T;
                 }
             }
             catch (InvalidOperationException)
@@ -212,8 +204,9 @@ namespace Common.Public.Extensions
             DataGridRow row = dataGrid.GetRow(rowIndex);
             if (row != null)
             {
-                // Takes the first cells presenter under the row; if none has been generated the
-                // next line throws.
+                // Takes the first cells presenter under the row; a row just created by scrolling
+                // gets its template applied first, so the presenter exists.
+                row.ApplyTemplate();
                 DataGridCellsPresenter presenter = row.GetVisualChild<DataGridCellsPresenter>(x => x != null );
                 DataGridCell cell = (DataGridCell)presenter.ItemContainerGenerator.ContainerFromIndex(columnIndex);
                 if (cell == null)
@@ -358,9 +351,9 @@ namespace Common.Public.Extensions
         }
 
         /// <summary>
-        /// Compares screen cursor pixels with the window's Left and Top, so only the left and top
-        /// edges are checked; right and bottom never count as outside. Returns false when no parent
-        /// Window is found.
+        /// Converts the screen cursor pixels to window units and compares them with the window's
+        /// bounds, Left and Top to Left + ActualWidth and Top + ActualHeight. Returns false when no
+        /// parent Window is found.
         /// </summary>
         public static bool IsCursorOutOfWindow(this DependencyObject dependencyObject)
         {
@@ -370,7 +363,8 @@ namespace Common.Public.Extensions
             POINTt pt;
             GetCursorPos(out pt);
             Point mp = new Point(pt.X, pt.Y);
-            if ((mp.X < pWin.Left || mp.Y < pWin.Top) )
+            mp = PresentationSource.FromVisual(pWin)?.CompositionTarget?.TransformFromDevice.Transform(mp) ?? mp;
+            if (mp.X < pWin.Left || mp.Y < pWin.Top || mp.X > pWin.Left + pWin.ActualWidth || mp.Y > pWin.Top + pWin.ActualHeight)
             {
                 return true;
             }

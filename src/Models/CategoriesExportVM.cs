@@ -141,7 +141,7 @@ namespace Common.Public.Models
 
         /// <summary>
         /// Post-order walk: a node stays visible if its name contains the text or any child is
-        /// visible. A node with null Children throws here, and a null text makes Contains throw.
+        /// visible. A null text makes Contains throw.
         /// </summary>
         private SelectedTreeViewModel<T> CategoriesFindMatchString(SelectedTreeViewModel<T> treeViewModel, string text)
         {
@@ -155,7 +155,7 @@ namespace Common.Public.Models
                 }
             }
 
-            if (treeViewModel.Name.Contains(text) || treeViewModel.Children.Any(a=>a.Visible))
+            if (treeViewModel.Name.Contains(text) || treeViewModel.Children?.Any(a=>a.Visible) == true)
                 treeViewModel.Visible = true;
             else
                 treeViewModel.Visible = false;
@@ -243,7 +243,8 @@ namespace Common.Public.Models
 
             foreach (var child in treeViewModel.Children)
             {
-                if (allSelected || child.Selected)
+                // A child with children adds its own Id in the recursive call below.
+                if ((allSelected || child.Selected) && !(child.Children?.Count > 0))
                 {
                     selectedFolders.Add(child.Id);                    
                 }
