@@ -20,19 +20,19 @@ namespace Common.Public.Extensions
     public static class WpfExtensions
     {
 
-        #region win32 api bingding
+        #region win32 api binding
 
         /// <summary>
         /// Sequential layout keeps X then Y as two ints, matching the point structure GetCursorPos
         /// fills.
         /// </summary>
         [StructLayout(LayoutKind.Sequential)]
-        private struct POINTt
+        private struct POINT
         {
             public int X;
             public int Y;
 
-            public POINTt(int x, int y)
+            public POINT(int x, int y)
             {
                 this.X = x;
                 this.Y = y;
@@ -40,7 +40,7 @@ namespace Common.Public.Extensions
         }
 
         [DllImport("user32.dll")]
-        private static extern bool GetCursorPos(out POINTt pt);
+        private static extern bool GetCursorPos(out POINT pt);
 
         #endregion
 
@@ -58,7 +58,7 @@ namespace Common.Public.Extensions
             for (var i = 0; i < nChild; i++)
             {
                 var child = VisualTreeHelper.GetChild(parent, i);
-                if (child is T childType && predicate(childType)) return childType;
+                if (child is T typedChild && predicate(typedChild)) return typedChild;
                 T returnChild = child.GetVisualChild(predicate);
                 if (returnChild != null) return returnChild;
             }
@@ -91,7 +91,7 @@ namespace Common.Public.Extensions
             int count = VisualTreeHelper.GetChildrenCount(parent);
             for (int i = 0; i < count; i++)
             {
-                DependencyObject v = (DependencyObject)VisualTreeHelper.GetChild(parent, i);
+                DependencyObject v = VisualTreeHelper.GetChild(parent, i);
                 v.GetVisualChilds(ref elements);
             }
         }
@@ -130,7 +130,7 @@ namespace Common.Public.Extensions
         /// </summary>
         public static System.Windows.Point GetMousePosition(this System.Windows.Media.Visual element)
         {
-            POINTt pt;
+            POINT pt;
             GetCursorPos(out pt);
             Point p = new Point(pt.X, pt.Y);
             return element.PointFromScreen(p);
@@ -146,10 +146,10 @@ namespace Common.Public.Extensions
         }
         public static IEnumerable<T> GetElements<T>(this ItemsControl control, System.Predicate<T> predicate) where T : UIElement
         {
-            foreach (object control2 in control.Items)
+            foreach (object item in control.Items)
             {
-                if (!(control2 is T)) continue;
-                if (predicate(control2 as T)) yield return control2 as T;
+                if (!(item is T element)) continue;
+                if (predicate(element)) yield return element;
             }
         }
         public static IEnumerable<T> GetElements<T>(this Panel panel) where T : UIElement
@@ -161,9 +161,9 @@ namespace Common.Public.Extensions
         }
         public static IEnumerable<T> GetElements<T>(this ItemsControl control) where T : UIElement
         {
-            foreach (object control2 in control.Items)
+            foreach (object item in control.Items)
             {
-                if (control2 is T) yield return control2 as T;
+                if (item is T element) yield return element;
             }
         }
         /// <summary>
@@ -172,8 +172,7 @@ namespace Common.Public.Extensions
         /// </summary>
         public static bool IsPointInRectRelative(this System.Windows.Point point, double width, double height, double gap = 1)
         {
-            var f = (point.X > gap && point.X <= (width - gap) && point.Y > gap && point.Y <= (height - gap));
-            return f;
+            return point.X > gap && point.X <= (width - gap) && point.Y > gap && point.Y <= (height - gap);
         }
 
         /// <summary>
@@ -252,7 +251,7 @@ namespace Common.Public.Extensions
             // throw.
             foreach (var element in panel.Children.ToList())
             {
-                if ((element is T && (predicate((T)element))))
+                if (element is T child && predicate(child))
                 {
                     panel.Children.Remove(element);
                 }
@@ -325,7 +324,7 @@ namespace Common.Public.Extensions
                 y = y < control.GridHeight ? y : (int)control.GridHeight - 1;
             }
 
-            return new NovaVectorInt2D((int)x, (int)y);
+            return new NovaVectorInt2D(x, y);
         }
 
         /// <summary>
@@ -360,7 +359,7 @@ namespace Common.Public.Extensions
 
             var pWin =  dependencyObject.GetParent<Window>();
             if (pWin == null) return false;
-            POINTt pt;
+            POINT pt;
             GetCursorPos(out pt);
             Point mp = new Point(pt.X, pt.Y);
             mp = PresentationSource.FromVisual(pWin)?.CompositionTarget?.TransformFromDevice.Transform(mp) ?? mp;
@@ -388,9 +387,9 @@ namespace Common.Public.Extensions
                 return null;
             }
 
-            if (parent is T)
+            if (parent is T typedParent)
             {
-                return (T)parent;
+                return typedParent;
             }
 
             return GetParent<T>(parent);
