@@ -76,7 +76,7 @@ namespace Common.Public.Converter
             try
             {
                 var v = (Visibility)value;
-                return (v == Visibility.Visible ? true : false);
+                return v == Visibility.Visible;
 
             }
             catch (System.Exception)

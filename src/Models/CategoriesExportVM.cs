@@ -94,7 +94,7 @@ namespace Common.Public.Models
                 Id = "",
                 Name = "",
                 Children = new ObservableCollection<SelectedTreeViewModel<T>>() { allSelectedTreeViewModel}
-            }; ;
+            };
         }
 
         /// <summary>
@@ -102,19 +102,18 @@ namespace Common.Public.Models
         /// </summary>
         private SelectedTreeViewModel<T> CreateSelectedTreeViewModel(TreeViewModel treeViewModel)
         {
-            SelectedTreeViewModel<T> stvm = new SelectedTreeViewModel<T>()
+            return new SelectedTreeViewModel<T>()
             {
                 Id = treeViewModel.Id,
                 Name = treeViewModel.Name,
                 Children = treeViewModel.Children == null ? null : CreateSelectedTreeViewModels(treeViewModel.Children.ToList())
             };
-            return stvm;
         }
 
-        private ObservableCollection<SelectedTreeViewModel<T>> CreateSelectedTreeViewModels(List<TreeViewModel> treeViewModel)
+        private ObservableCollection<SelectedTreeViewModel<T>> CreateSelectedTreeViewModels(List<TreeViewModel> treeViewModels)
         {
             ObservableCollection<SelectedTreeViewModel<T>> stvms = new ObservableCollection<SelectedTreeViewModel<T>>();
-            foreach(TreeViewModel tvm in treeViewModel)
+            foreach(TreeViewModel tvm in treeViewModels)
             {
                 stvms.Add(CreateSelectedTreeViewModel(tvm));
             }
